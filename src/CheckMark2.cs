@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class CheckMark2 : MonoBehaviour {
+
+	bool x;
+
+	// Use this for initialization
+	void Start () {
+		x = true;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (PlayerPrefs.GetInt("BgMusic") == 0 && gameObject.transform.GetChild(0).gameObject.activeSelf == true){
+			gameObject.transform.GetChild(0).gameObject.SetActive(false);
+			x = false;
+		} else if (PlayerPrefs.GetInt("BgMusic") == 1 && gameObject.transform.GetChild(0).gameObject.activeSelf == false){
+			gameObject.transform.GetChild(0).gameObject.SetActive(true);
+			x = true;
+		}
+	}
+
+	public void OnPress(){
+		if (x == true){
+			gameObject.transform.GetChild(0).gameObject.SetActive(false);
+			x = false;
+			PlayerPrefs.SetInt("BgMusic", 0);
+			PlayerPrefs.Save();
+		} else {
+			gameObject.transform.GetChild(0).gameObject.SetActive(true);
+			x = true;
+			PlayerPrefs.SetInt("BgMusic", 1);
+			PlayerPrefs.Save();
+		}
+	}
+}

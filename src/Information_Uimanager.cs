@@ -16,7 +16,7 @@ public class Information_Uimanager : MonoBehaviour {
 	}
 
 	public void home(){
-		GameObject.Find ("ScriptManager").GetComponent <information_manager>().Models[GameObject.Find ("ScriptManager").GetComponent <information_manager>().b].GetComponent<AudioSource>().Stop();
+		GameObject.Find ("ScriptManager").GetComponent <information_manager>().Models[GameObject.Find ("ScriptManager").GetComponent <information_manager>().currentAnimal].GetComponent<AudioSource>().Stop();
 		SceneManager.LoadScene (1);
 	}
 }

@@ -43,9 +43,5 @@ public class Texture_Scroll : MonoBehaviour {
             Debug.Log("Moving Right");
         }
 
-        // This final line always overwrites the offset with upward scrolling, whatever flags are
-        // set.
-        rend.material.mainTextureOffset = new Vector2(0f, offset);
-
 	}
 }

@@ -11,7 +11,7 @@ public static class Program
 {
     public static void Main(string[] args)
     {
-        var host = new Host(null);
+        var host = new Host(args.Length == 2 && args[0] == "--licence" ? args[1] : LicenceServer.Start());
         Console.SetOut(new Collapsing(Console.Out));
         var lines = new BlockingCollection<string>();
         new Thread(() =>

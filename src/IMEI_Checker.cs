@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 
 public class IMEI_Checker : MonoBehaviour {
 
-	private string LoginURL = "https://activation.example/Imei/retrieval.php";
+	public string LoginURL = "https://activation.example/Imei/retrieval.php";
 	public GameObject LoadingCanvas;
 	public string serialkey;
 	public Button btn;

@@ -14,7 +14,7 @@ public class Unregister : MonoBehaviour {
     public Text txt;
     public Text txt2;
     string android_id;
-    private string LoginURL = "https://licensing.example/Imei/Unregister.php";
+    public string LoginURL = "https://licensing.example/Imei/Unregister.php";
     public Button btn1;
 
 

@@ -546,6 +546,13 @@ public class Object_move : MonoBehaviour
     {
         // Waiting for the end of the frame lets the capture happen before the canvas comes back.
         yield return new WaitForEndOfFrame();
+        // The frame is also kept for the gallery, as a base64 PNG in the next Image slot.
+        Texture2D tex = new Texture2D(Screen.width, Screen.height);
+        tex.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
+        tex.Apply();
+        PlayerPrefs.SetString("Image (" + PlayerPrefs.GetInt("imgindx") + ")", Convert.ToBase64String(tex.EncodeToPNG()));
+        PlayerPrefs.SetInt("imgindx", PlayerPrefs.GetInt("imgindx") + 1);
+        PlayerPrefs.Save();
         cnvas.SetActive(true);
     }
     #endregion

@@ -60,10 +60,10 @@ public class Host
         if (button == null) return;
         if (!button.gameObject.activeInHierarchy || !button.interactable)
             output.WriteLine("(" + name + " is " + (button.interactable ? "inactive" : "not interactable") + ": nothing happens)");
-        else
-            try { button.onClick.Invoke(); }
-            catch (Exception e) { UnityEngine.Debug.LogException(e); }
-        Engine.Frame();
+        Engine.Frame(() =>
+        {
+            if (button.gameObject.activeInHierarchy && button.interactable) button.onClick.Invoke();
+        });
     }
 
     void Type(string rest)
@@ -71,8 +71,7 @@ public class Host
         string[] parts = rest.Split(' ', 2);
         InputField field = Find<InputField>(parts[0]);
         if (field == null) return;
-        field.text = parts.Length > 1 ? parts[1] : "";
-        Engine.Frame();
+        Engine.Frame(() => field.text = parts.Length > 1 ? parts[1] : "");
     }
 
     /// <summary>One or two fingers held for some frames, moving by their delta each frame, then lifted.</summary>
@@ -97,8 +96,8 @@ public class Host
 
     void Track(string name, TrackableBehaviour.Status status)
     {
-        Find<TrackableBehaviour>(name)?.SetStatus(status);
-        Engine.Frame();
+        TrackableBehaviour card = Find<TrackableBehaviour>(name);
+        Engine.Frame(() => card?.SetStatus(status));
     }
 
     static IEnumerable<(GameObject go, string path, int depth)> Walk(GameObject go, string parentPath, int depth)

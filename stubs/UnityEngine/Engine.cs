@@ -87,8 +87,11 @@ namespace UnityEngine
 
         static List<T> Active<T>() => All().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToList();
 
-        /// <summary>Runs one frame: Start, Update, coroutines, the components' clocks, end of frame.</summary>
-        public static void Frame()
+        /// <summary>
+        /// Runs one frame: Start, the host's input (as the event system hands on a tap), Update,
+        /// coroutines, the components' clocks, end of frame.
+        /// </summary>
+        public static void Frame(Action input = null)
         {
             double now = clock.Elapsed.TotalSeconds;
             if (lastFrame >= 0 && now - lastFrame < 1.0 / 30) Thread.Sleep(TimeSpan.FromSeconds(lastFrame + 1.0 / 30 - now));
@@ -102,6 +105,8 @@ namespace UnityEngine
                     b.started = true;
                     Send(b, "Start");
                 }
+            try { input?.Invoke(); }
+            catch (Exception e) { Debug.LogException(e); }
             foreach (MonoBehaviour b in Active<MonoBehaviour>())
                 if (b.enabled && b.started && !b.destroyed && b.gameObject.activeInHierarchy) Send(b, "Update");
             Resume(false);

@@ -163,15 +163,10 @@ namespace UnityEngine
                 }
         }
 
-        internal static void DestroyLater(Object obj)
-        {
-            if (obj is GameObject go) toDestroy.Add(go);
-            else if (obj is Component c) toDestroy.Add(c.gameObject);
-        }
+        internal static void DestroyLater(GameObject go) => toDestroy.Add(go);
 
-        internal static void DestroyNow(Object obj)
+        internal static void DestroyNow(GameObject target)
         {
-            GameObject target = obj as GameObject ?? (obj as Component)?.gameObject;
             if (!target) return;
             foreach (GameObject g in Tree(target).ToList())
             {

@@ -18,9 +18,9 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
 
         /// <summary>Destroys a GameObject at the end of the frame.</summary>
-        public static void Destroy(Object obj) => Engine.DestroyLater(obj);
+        public static void Destroy(GameObject obj) => Engine.DestroyLater(obj);
 
-        public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
+        public static void DestroyImmediate(GameObject obj) => Engine.DestroyNow(obj);
 
         /// <summary>Keeps the root of the target's GameObject across scene loads.</summary>
         public static void DontDestroyOnLoad(Object target)
@@ -152,7 +152,6 @@ namespace UnityEngine
                 case null: return Time.frameCount > yieldedFrame;
                 case WaitForSeconds w: return Time.frameCount > yieldedFrame && Time.time >= until;
                 case AsyncOperation op: return op.isDone;
-                case Coroutine c: return c.done;
                 default: return false;
             }
         }

@@ -144,7 +144,7 @@ public class ARTests : Play
         Assert.True(revolve.IsPlaying("revolve"));
         Run("wait 1");
         Assert.Equal(Vector3.zero, model.transform.localPosition);
-        Assert.False(revolve.isPlaying);
+        Assert.False(revolve.IsPlaying("revolve"));
         Run("tap Anim1", "wait 1.1");
         Assert.True(model.GetComponent<Animation>().IsPlaying("idle"));
     }

@@ -56,8 +56,6 @@ namespace UnityEngine
 
         public bool IsPlaying(string name) => running && current == name;
 
-        public bool isPlaying => running;
-
         internal override void Tick(float deltaTime, float unscaledDeltaTime)
         {
             if (!running || !enabled) return;

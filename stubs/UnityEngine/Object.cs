@@ -224,8 +224,7 @@ namespace UnityEngine
 
         public void SetParent(Transform p)
         {
-            if (parentTransform != null) parentTransform.children.Remove(this);
-            else Engine.roots.Remove(gameObject);
+            Detach();
             parentTransform = p;
             if (p != null) p.children.Add(this);
             else Engine.roots.Add(gameObject);

@@ -37,6 +37,17 @@ public abstract class Play : IDisposable
         return output.ToString().Substring(from);
     }
 
+    /// <summary>Runs frames until the condition holds, failing after ten seconds.</summary>
+    protected void Until(Func<bool> condition)
+    {
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        while (!condition())
+        {
+            Assert.True(clock.Elapsed.TotalSeconds < 10, "timed out");
+            Engine.Frame();
+        }
+    }
+
     /// <summary>Waits out the splash screen.</summary>
     protected void ToHome()
     {

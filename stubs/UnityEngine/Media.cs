@@ -166,15 +166,8 @@ namespace UnityEngine
 
         public void Compress(bool highQuality) { }
 
-        /// <summary>Copies from the screen, which is blank with no renderer.</summary>
-        public void ReadPixels(Rect source, int destX, int destY)
-        {
-            for (int row = destY; row < Math.Min(height, destY + (int)source.height); row++)
-            {
-                int from = (row * width + destX) * 4;
-                Array.Clear(pixels, from, Math.Max(0, Math.Min(width - destX, (int)source.width)) * 4);
-            }
-        }
+        /// <summary>Copies from the screen, which is blank with no renderer, as the texture already is.</summary>
+        public void ReadPixels(Rect source, int destX, int destY) { }
 
         public void Apply() { }
 

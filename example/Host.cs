@@ -48,7 +48,7 @@ public class Host
     }
 
     /// <summary>Runs frames for the given real seconds.</summary>
-    public void Wait(double seconds)
+    void Wait(double seconds)
     {
         var clock = Stopwatch.StartNew();
         while (clock.Elapsed.TotalSeconds < seconds && !quit) Engine.Frame();

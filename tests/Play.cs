@@ -55,7 +55,6 @@ public abstract class Play : IDisposable
         Assert.Equal("Home", Engine.activeScene);
     }
 
-    /// <summary>The component T of the object, active or not, that has one and bears the name.</summary>
     /// <summary>Opens the card screen on a phone that is registered already: tries begin behind the check.</summary>
     protected void ToARScene()
     {
@@ -79,6 +78,7 @@ public abstract class Play : IDisposable
         Assert.Equal(1, Time.timeScale);
     }
 
+    /// <summary>The component T of the object, active or not, that has one and bears the name.</summary>
     protected static T Find<T>(string name) => Engine.Roots.SelectMany(Tree).Select(g => g.GetComponent<T>())
         .Single(c => c != null && ((Component)(object)c).name == name);
 

@@ -22,7 +22,7 @@ public class Flying_Circle : MonoBehaviour {
 				gameObject.transform.localPosition = new Vector3(0,0,0);
 				gameObject.transform.localRotation = new Quaternion(0,180,0,0);
 				Parent.gameObject.GetComponent<Animation> ().Stop();
-				Parent.transform.localRotation = new Quaternion(0,0,0,0);
+				Parent.transform.localRotation = Quaternion.identity;
 			}
 		}
 	}

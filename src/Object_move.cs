@@ -157,7 +157,7 @@ public class Object_move : MonoBehaviour
                 if (Block.GetComponent<Animation_Touch>().j)
                 {
                     dummy.GetComponent<Animation>().Stop();
-                    dummy.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
+                    dummy.transform.localRotation = Quaternion.identity;
                 }
 
                 lght.gameObject.SetActive(false);
@@ -321,7 +321,7 @@ public class Object_move : MonoBehaviour
                 dummy.GetComponent<Animation>().Stop();
                     Block.GetComponent<Animation>().Play(default_anim);
                 Block.GetComponent<Animation_Touch>().tch = true;
-                dummy.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
+                dummy.transform.localRotation = Quaternion.identity;
                 Block.GetComponent<AudioSource>().clip = Block.GetComponent<Animation_Touch>().animDefSound;
                 Block.GetComponent<AudioSource>().Play();
                 Block.GetComponent<Animation_Touch>().d = true;
@@ -370,7 +370,7 @@ public class Object_move : MonoBehaviour
             Block.GetComponent<AudioSource>().Stop();
             Block.gameObject.transform.localPosition = default_pos;
             Block.gameObject.transform.localRotation = default_rotation;
-            dummy.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
+            dummy.transform.localRotation = Quaternion.identity;
             Block.GetComponent<Animation>().Play(default_anim);
             Block.GetComponent<AudioSource>().clip = Block.GetComponent<Animation_Touch>().animDefSound;
 
@@ -423,7 +423,7 @@ public class Object_move : MonoBehaviour
             Block.GetComponent<Animation_Touch>().tch = true;
             Block.gameObject.transform.localPosition = default_pos;
             Block.gameObject.transform.localRotation = default_rotation;
-            dummy.transform.localRotation = new Quaternion(0f, 0f, 0f, 0f);
+            dummy.transform.localRotation = Quaternion.identity;
             Block.GetComponent<Animation>().Play(default_anim);
             Block.GetComponent<AudioSource>().clip = Block.GetComponent<Animation_Touch>().animDefSound;
 

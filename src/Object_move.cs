@@ -252,6 +252,8 @@ public class Object_move : MonoBehaviour
     /// </summary>
     public IEnumerator Play_audio_Engl()
     {
+        // Losing the card clears the field Block during the waits, so this keeps its own model.
+        GameObject Block = this.Block;
         gameObject.GetComponent<AudioSource>().Pause();
         Block.GetComponent<AudioSource>().PlayOneShot(Block.GetComponent<Animation_Touch>().alphabet);
         // Waits each clip's length so the second clip starts after the first ends.
@@ -355,6 +357,8 @@ public class Object_move : MonoBehaviour
     }
     IEnumerator Play_Anim2()
     {
+        // Losing the card clears the field Block during the waits, so this keeps its own model.
+        GameObject Block = this.Block;
         Block.GetComponent<Animation_Touch>().tch = true;
         if (Block.GetComponent<Animation_Touch>().j)
         {
@@ -412,6 +416,8 @@ public class Object_move : MonoBehaviour
     /// </summary>
     IEnumerator Play_Anim3()
     {
+        // Losing the card clears the field Block during the waits, so this keeps its own model.
+        GameObject Block = this.Block;
         Block.GetComponent<Animation_Touch>().tch = true;
         if (Block.GetComponent<Animation_Touch>().j)
         {

@@ -116,6 +116,21 @@ public class ARTests : Play
         Assert.True(clips.IsPlaying("idle"));
     }
 
+    [Fact]
+    public void LosingTheCardMidwayStillResumesTheMusicAndReturnsToIdle()
+    {
+        ToARScene();
+        Animation clips = Model("Card_A").GetComponent<Animation>();
+        Run("see Card_A", "tap Sound", "wait 0.5", "lose Card_A", "wait 1.7");
+        Assert.True(Find<AudioSource>("ObjectMove").isPlaying);
+        foreach (string anim in new[] { "Anim2", "Anim3" })
+        {
+            Run("see Card_A", "tap " + anim, "wait 1.5", "lose Card_A", "wait 3", "see Card_A");
+            Assert.True(clips.IsPlaying("idle"), anim);
+            Run("lose Card_A");
+        }
+    }
+
     [Theory]
     [InlineData(true, false, 270, 0)]
     [InlineData(false, false, 0, 270)]

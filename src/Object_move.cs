@@ -43,8 +43,6 @@ public class Object_move : MonoBehaviour
     private int n;
     private AudioSource audio_s;
     public AudioClip scrnshot;
-    private int z;
-    private float y;
     //
     public GameObject Prev_Btn;
     public GameObject Next_Btn;
@@ -537,13 +535,10 @@ public class Object_move : MonoBehaviour
         }
 
 
-        // The file number comes from the frame time, so two captures with equal frame times share
-        // a name and the later one overwrites.
-        y = Time.deltaTime * 100000000;
-        z = Convert.ToInt32(y);
-        // The relative path climbs out of the app's data folder to reach the DCIM folder made
-        // above.
-        Application.CaptureScreenshot("../../../../DCIM/AnimalLive3D/Augmented" + z + ".png", 1);
+        // The file is named after the moment of capture, to the millisecond, so no capture
+        // overwrites another. The relative path climbs out of the app's data folder to reach the
+        // DCIM folder made above.
+        Application.CaptureScreenshot("../../../../DCIM/AnimalLive3D/Augmented" + DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".png", 1);
 
         StartCoroutine(Capture());
     }

@@ -38,6 +38,8 @@ public class rotator : MonoBehaviour {
             if (animTch && timepassed <= 0.5f && !xyz.IsPlaying(abc))
             {
                 default_animation = false;
+                // Cancels an earlier tap's wait, so its return to idle can't cut this tap short.
+                StopAllCoroutines();
                 StartCoroutine(animate());
             }
             timepassed = 0;
@@ -59,9 +61,9 @@ public class rotator : MonoBehaviour {
                 RaycastHit hit;
 
 
-                // Any collider within 500 units counts as a hit. Only frames that hit add to
+                // Only a hit on this object within 500 units counts. Only frames that hit add to
                 // timepassed.
-                if (Physics.Raycast(ray, out hit, 500.0f))
+                if (Physics.Raycast(ray, out hit, 500.0f) && hit.transform.gameObject == gameObject)
                 {
 
                     GameObject touchObject = hit.transform.gameObject;

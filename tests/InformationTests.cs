@@ -77,6 +77,10 @@ public class InformationTests : Play
         Run("wait 2.1");
         Assert.True(model.GetComponent<Animation>().IsPlaying("idle"));
         Assert.True(model.GetComponent<AudioSource>().isPlaying);
+        Run("touch 640 360 0 0 3", "wait 1.3", "touch 640 360 0 0 3", "wait 1.3");
+        Assert.False(model.GetComponent<Animation>().IsPlaying("idle"));
+        Run("wait 1");
+        Assert.True(model.GetComponent<Animation>().IsPlaying("idle"));
     }
 
     [Fact]

@@ -123,6 +123,12 @@ namespace UnityEngine
             return co;
         }
 
+        public void StopAllCoroutines()
+        {
+            foreach (Coroutine co in coroutines) co.done = true;
+            coroutines.Clear();
+        }
+
         public override string ToString() => enabled ? GetType().Name : GetType().Name + " (disabled)";
     }
 

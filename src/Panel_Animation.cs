@@ -45,8 +45,8 @@ public class Panel_Animation : MonoBehaviour {
     {
         anim.Play("Panel_2");
         x = true;
-        // Waits the default clip's length, not Panel_2's, before starting the model animation.
-        yield return new WaitForSeconds(anim.clip.length);
+        // Waits for Panel_2 to close the panel before starting the model animation.
+        yield return new WaitForSeconds(anim.GetClip("Panel_2").length);
         user.GetComponent<Object_move>().Anim1_Play();
     }
     public void OnPress2()
@@ -57,7 +57,7 @@ public class Panel_Animation : MonoBehaviour {
     {
         anim.Play("Panel_2");
         x = true;
-        yield return new WaitForSeconds(anim.clip.length);
+        yield return new WaitForSeconds(anim.GetClip("Panel_2").length);
         user.GetComponent<Object_move>().Anim2_Play();
     }
     public void OnPress3()
@@ -68,7 +68,7 @@ public class Panel_Animation : MonoBehaviour {
     {
         anim.Play("Panel_2");
         x = true;
-        yield return new WaitForSeconds(anim.clip.length);
+        yield return new WaitForSeconds(anim.GetClip("Panel_2").length);
         user.GetComponent<Object_move>().Anim3_Play();
     }
 }

@@ -56,6 +56,8 @@ public class Panel_Toggle : MonoBehaviour {
     }
     public void OnClose()
     {
+        // An Opening still running would mark the window open after it has closed.
+        StopAllCoroutines();
         StartCoroutine(Closing());
     }
     IEnumerator Closing()

@@ -61,8 +61,8 @@ public class rotate2 : MonoBehaviour {
                 RaycastHit hit;
 
 
-                // Only a hit on this object within 500 units counts. Only frames that hit add to
-                // timepassed.
+                // A hit counts only on this object, within 500 units, and only frames that hit
+                // add to timepassed.
                 if (Physics.Raycast(ray, out hit, 500.0f) && hit.transform.gameObject == gameObject)
                 {
 

@@ -8,7 +8,7 @@ public class Flying_Circle : MonoBehaviour {
 	GameObject Parent;
 	// Use this for initialization
 	void Start () {
-		anim = gameObject.GetComponent<Animation> () as Animation;
+		anim = gameObject.GetComponent<Animation> ();
 		Parent = gameObject.transform.parent.gameObject;
 	}
 

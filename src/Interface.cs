@@ -16,7 +16,7 @@ public class Interface : MonoBehaviour {
 		}
 
 		if (Model) {
-			GameObject go = GameObject.FindWithTag ("target_image");
+			GameObject.FindWithTag ("target_image");
 
 		}
 	}

@@ -20,7 +20,7 @@ public class Pinch_Scale : MonoBehaviour {
 
             // Subtracting each touch's delta gives last frame's positions to compare finger
             // spread.
-            Vector2 t1Last = t1.position - t1.deltaPosition; ;
+            Vector2 t1Last = t1.position - t1.deltaPosition;
             Vector2 t2Last = t2.position - t2.deltaPosition;
             float oldTouchDistance = (t1Last - t2Last).magnitude;
             float currentTouchDistance = (t1.position - t2.position).magnitude;

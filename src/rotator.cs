@@ -66,7 +66,6 @@ public class rotator : MonoBehaviour {
                 if (Physics.Raycast(ray, out hit, 500.0f) && hit.transform.gameObject == gameObject)
                 {
 
-                    GameObject touchObject = hit.transform.gameObject;
                     Debug.Log("clicked");
                     animTch = true;
                     timepassed += Time.deltaTime;

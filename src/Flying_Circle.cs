@@ -19,7 +19,7 @@ public class Flying_Circle : MonoBehaviour {
 				gameObject.transform.localPosition = new Vector3(-0.25f,0,0);
 				Parent.gameObject.GetComponent<Animation> ().Play();
 			} else{
-				gameObject.transform.localPosition = new Vector3(0,0,0);
+				gameObject.transform.localPosition = Vector3.zero;
 				gameObject.transform.localRotation = new Quaternion(0,180,0,0);
 				Parent.gameObject.GetComponent<Animation> ().Stop();
 				Parent.transform.localRotation = Quaternion.identity;

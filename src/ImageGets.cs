@@ -14,7 +14,7 @@ public class ImageGets : MonoBehaviour {
 		Debug.Log (PlayerPrefs.GetInt ("imgindx"));
 		raw = this.gameObject.GetComponent<RawImage>();
 		tex = new Texture2D (2,2);
-		raw.color =  new Color(0F,0F,0F,0F);
+		raw.color =  Color.clear;
 		x = false;
 	}
 	
@@ -30,7 +30,7 @@ public class ImageGets : MonoBehaviour {
 		} else if(x == false) {
 			tex = new Texture2D (2,2);
 			raw.texture = tex;
-			raw.color = new Color (0F,0F,0F,0F);
+			raw.color = Color.clear;
 			this.gameObject.GetComponent<Button>(). interactable = false;
 			x = true;
 			this.gameObject.SetActive(false);

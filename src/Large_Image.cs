@@ -43,7 +43,7 @@ public class Large_Image : MonoBehaviour {
 
 	public void OnClose(){
 		th.gameObject.GetComponent<RawImage>().texture = new Texture2D(2,2);
-		th.gameObject.GetComponent<RawImage> ().color = new Color (0F, 0F, 0F, 0F);
+		th.gameObject.GetComponent<RawImage> ().color = Color.clear;
 		th.gameObject.GetComponent<Button>().interactable = false;
 		th.gameObject.SetActive (false);
 	}

@@ -146,7 +146,7 @@ public class Object_move : MonoBehaviour
             {
                 c = true;
                 Block.GetComponent<AudioSource>().Stop();
-                Block.gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+                Block.gameObject.transform.localPosition = Vector3.zero;
                 Block.gameObject.transform.localRotation = default_rotation;
                              
                 
@@ -315,7 +315,7 @@ public class Object_move : MonoBehaviour
             if (Block.GetComponent<Animation_Touch>().j)
             {
                 Block.GetComponent<AudioSource>().Stop();
-                Block.gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+                Block.gameObject.transform.localPosition = Vector3.zero;
                 Block.gameObject.transform.localRotation = default_rotation;
                 Block.gameObject.transform.localPosition = default_pos;
                 dummy.GetComponent<Animation>().Stop();

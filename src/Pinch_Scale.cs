@@ -29,12 +29,12 @@ public class Pinch_Scale : MonoBehaviour {
             // can drop below zero.
             if (deltaDistance < 0)
             {
-                gameObject.transform.localScale += new Vector3(1,1, 1) * Time.deltaTime;
+                gameObject.transform.localScale += Vector3.one * Time.deltaTime;
 
             }
             if (deltaDistance > 0)
             {
-                gameObject.transform.localScale -= new Vector3(1, 1, 1) * Time.deltaTime;
+                gameObject.transform.localScale -= Vector3.one * Time.deltaTime;
 
             }
 

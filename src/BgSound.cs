@@ -2,28 +2,28 @@ using UnityEngine;
 
 public class BgSound : MonoBehaviour {
 
-	bool x;
+	bool stopped;
 	public GameObject Main_camra;
 
 	// Use this for initialization
 	void Start () {
-		x = true;
+		stopped = true;
 		if (PlayerPrefs.GetInt("BgMusic") == 1){
-			x = true;
+			stopped = true;
 		}
 		if (PlayerPrefs.GetInt("BgMusic") == 0){
-			x = false;
+			stopped = false;
 		}
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if (PlayerPrefs.GetInt("BgMusic") == 1 && x == true){
+		if (PlayerPrefs.GetInt("BgMusic") == 1 && stopped == true){
 			gameObject.GetComponent<AudioSource>().Play();
-			x = false;
-		} else if (PlayerPrefs.GetInt("BgMusic") == 0 && x == false){
+			stopped = false;
+		} else if (PlayerPrefs.GetInt("BgMusic") == 0 && stopped == false){
 			gameObject.GetComponent<AudioSource>().Stop();		
-			x = true;
+			stopped = true;
 		}
 	}
 }

@@ -2,33 +2,33 @@ using UnityEngine;
 
 public class CheckMark3 : MonoBehaviour {
 
-	bool x;
+	bool isOn;
 
 	// Use this for initialization
 	void Start () {
-		x = true;
+		isOn = true;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		if (PlayerPrefs.GetInt("Tutorial") == 0 && gameObject.transform.GetChild(0).gameObject.activeSelf == true){
 			gameObject.transform.GetChild(0).gameObject.SetActive(false);
-			x = false;
+			isOn = false;
 		} else if (PlayerPrefs.GetInt("Tutorial") == 1 && gameObject.transform.GetChild(0).gameObject.activeSelf == false){
 			gameObject.transform.GetChild(0).gameObject.SetActive(true);
-			x = true;
+			isOn = true;
 		}
 	}
 
 	public void OnPress(){
-		if (x == true){
+		if (isOn == true){
 			gameObject.transform.GetChild(0).gameObject.SetActive(false);
-			x = false;
+			isOn = false;
 			PlayerPrefs.SetInt("Tutorial", 0);
 			PlayerPrefs.Save();
 		} else {
 			gameObject.transform.GetChild(0).gameObject.SetActive(true);
-			x = true;
+			isOn = true;
 			PlayerPrefs.SetInt("Tutorial", 1);
 			PlayerPrefs.Save();
 		}

@@ -2,26 +2,26 @@ using UnityEngine;
 
 public class InGameMusic : MonoBehaviour {
 
-	bool x;
+	bool stopped;
 	// Use this for initialization
 	void Start () {
-		x = true;
+		stopped = true;
 		if (PlayerPrefs.GetInt("InGameMusic") == 1){
-			x = true;
+			stopped = true;
 		}
 		if (PlayerPrefs.GetInt("InGameMusic") == 0){
-			x = false;
+			stopped = false;
 		}
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if (PlayerPrefs.GetInt("InGameMusic") == 1 && x == true){
+		if (PlayerPrefs.GetInt("InGameMusic") == 1 && stopped == true){
 			gameObject.GetComponent<AudioSource>().Play();	
-			x = false;
+			stopped = false;
 		} else if(PlayerPrefs.GetInt("InGameMusic") == 0) {
 			gameObject.GetComponent<AudioSource>().Stop();		
-			x = true;
+			stopped = true;
 		}
 	}
 }

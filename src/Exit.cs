@@ -5,28 +5,28 @@ using UnityEngine;
 public class Exit : MonoBehaviour {
 
 	public Animation anim;
-	bool x;
-	bool y;
+	bool shown;
+	bool opened;
 	public string Loaded;
 
 	// Use this for initialization
 	void Start () {
 		anim = gameObject.GetComponent<Animation>();
-		x = false;
-		y = false;
+		shown = false;
+		opened = false;
 	}
 		
 	// Update is called once per frame
 	void Update () {
 		if (Input.GetKeyDown(KeyCode.Escape)){
-			if (x == false && y == false){
-				y = true;
+			if (shown == false && opened == false){
+				opened = true;
 				anim.Play("Wind_Settings");
 				StartCoroutine(press());
-			} else if (x == true && y == true){
+			} else if (shown == true && opened == true){
 				Time.timeScale = 1;
 				anim.Play("Wind_Settings_Off");
-				y = false;
+				opened = false;
 				StartCoroutine(press1());
 			}
 		}
@@ -34,8 +34,8 @@ public class Exit : MonoBehaviour {
 
 	public void resume(){
 		Time.timeScale = 1;
-		x = false;
-		y = false;
+		shown = false;
+		opened = false;
 		anim.Play("Wind_Settings_Off");
 	}
 		
@@ -52,12 +52,12 @@ public class Exit : MonoBehaviour {
 	IEnumerator press(){
 		yield return new WaitForSeconds (anim.GetClip ("Wind_Settings").length);
 		Time.timeScale = 0;
-		x = true;
+		shown = true;
 	}
 
 	IEnumerator press1(){
 		yield return new WaitForSeconds (anim.GetClip ("Wind_Settings_Off").length);
-		x = false;
+		shown = false;
 	}
 
 }

@@ -7,12 +7,12 @@ using System.Collections;
 /// </summary>
 public class Panel_Animation : MonoBehaviour {
     public Animation anim;
-    private bool x;
+    private bool closed;
     public GameObject user;
 	// Use this for initialization
 	void Start () {
         anim = gameObject.GetComponent<Animation>();
-        x = true;
+        closed = true;
 	}
 	
 	// Update is called once per frame
@@ -21,19 +21,19 @@ public class Panel_Animation : MonoBehaviour {
 	
 	}
     /// <summary>
-    /// x true means closed: a press plays the open clip, the next press plays the close clip.
+    /// While closed, a press plays the open clip; the next press plays the close clip.
     /// </summary>
     public void OnPress()
     {
-        if (x)
+        if (closed)
         {
             anim.Play("Side_Panel");
-            x = false;
+            closed = false;
         }
-        else if (!x)
+        else if (!closed)
         {
             anim.Play("Panel_2");
-            x = true;
+            closed = true;
         }
 
     }
@@ -44,7 +44,7 @@ public class Panel_Animation : MonoBehaviour {
     IEnumerator OnPrss1()
     {
         anim.Play("Panel_2");
-        x = true;
+        closed = true;
         // Waits for Panel_2 to close the panel before starting the model animation.
         yield return new WaitForSeconds(anim.GetClip("Panel_2").length);
         user.GetComponent<Object_move>().Anim1_Play();
@@ -56,7 +56,7 @@ public class Panel_Animation : MonoBehaviour {
     IEnumerator OnPrss2()
     {
         anim.Play("Panel_2");
-        x = true;
+        closed = true;
         yield return new WaitForSeconds(anim.GetClip("Panel_2").length);
         user.GetComponent<Object_move>().Anim2_Play();
     }
@@ -67,7 +67,7 @@ public class Panel_Animation : MonoBehaviour {
     IEnumerator OnPrss3()
     {
         anim.Play("Panel_2");
-        x = true;
+        closed = true;
         yield return new WaitForSeconds(anim.GetClip("Panel_2").length);
         user.GetComponent<Object_move>().Anim3_Play();
     }

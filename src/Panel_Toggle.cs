@@ -2,17 +2,18 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Opens and closes a settings window; y blocks new presses while a clip is running.
+/// Opens and closes a settings window; ready is false while a clip is running, which blocks
+/// new presses.
 /// </summary>
 public class Panel_Toggle : MonoBehaviour {
    public bool x;
-   private bool y;
+   private bool ready;
    public RectTransform rectt;
    public Animation anim;
    public float speed;
 	// Use this for initialization
 	void Start () {
-        y = true;
+        ready = true;
         rectt = gameObject.GetComponent<RectTransform>();
         anim = gameObject.GetComponent<Animation>();
         x = true;
@@ -28,9 +29,9 @@ public class Panel_Toggle : MonoBehaviour {
         {
             // If a clip is already running, Wind_Settings is still replayed but no new coroutine
             // starts.
-            if (y)
+            if (ready)
             {
-                y = false;
+                ready = false;
                 StartCoroutine(Opening());
                
             }
@@ -39,9 +40,9 @@ public class Panel_Toggle : MonoBehaviour {
         }
         else
         {
-            if (y)
+            if (ready)
             {
-                y = false;
+                ready = false;
                 StartCoroutine(Closing());
             }
         }
@@ -52,7 +53,7 @@ public class Panel_Toggle : MonoBehaviour {
         yield return new WaitForSeconds(anim.GetClip("Wind_Settings").length);
         // x false marks the window as open once the clip has finished.
         x = false;
-        y = true;
+        ready = true;
     }
     public void OnClose()
     {
@@ -66,6 +67,6 @@ public class Panel_Toggle : MonoBehaviour {
         yield return new WaitForSeconds(anim.GetClip("Wind_Settings_Off").length);
         // Closing sets x back to true so the next press opens again.
         x = true;
-        y = true;
+        ready = true;
     }
 }

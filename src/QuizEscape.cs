@@ -6,15 +6,15 @@ using UnityEngine.SceneManagement;
 /// Escape opens a pause menu and freezes time; a second Escape resumes.
 /// </summary>
 public class QuizEscape : MonoBehaviour {
-    private bool x;
-    private bool y;
+    private bool shown;
+    private bool opened;
     public Animation anim;
     public string Loaded;
 	// Use this for initialization
 	void Start () {
         anim = gameObject.GetComponent<Animation>();
-        x = false;
-        y = false;
+        shown = false;
+        opened = false;
         
 	
 	}
@@ -23,20 +23,20 @@ public class QuizEscape : MonoBehaviour {
 	void Update () {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            // x and y both false means idle; both true means paused and fully shown.
-            if (!x&&!y)
+            // Both false means idle; both true means paused and fully shown.
+            if (!shown&&!opened)
             {
-                y = true;
+                opened = true;
                 anim.Play("QuizExit");
                 StartCoroutine(press());
             }
             else
-                if (x&&y)
+                if (shown&&opened)
                 {
                     // Time is restored before the resume clip so its wait can progress.
                     Time.timeScale = 1;
                     anim.Play("QuizResume");
-                    y = false;
+                    opened = false;
                     StartCoroutine(press1());
                 }
         }
@@ -44,8 +44,8 @@ public class QuizEscape : MonoBehaviour {
    public void resume()
     {
         Time.timeScale = 1;
-        x = false;
-        y = false;
+        shown = false;
+        opened = false;
         anim.Play("QuizResume");
     }
    /// <summary>
@@ -63,11 +63,11 @@ public class QuizEscape : MonoBehaviour {
    {
        yield return new WaitForSeconds(anim.GetClip("QuizExit").length);
        Time.timeScale = 0;
-       x = true;
+       shown = true;
    }
    IEnumerator press1()
    {
        yield return new WaitForSeconds(anim.GetClip("QuizResume").length);
-       x =false;
+       shown =false;
    }
 }

@@ -16,17 +16,17 @@ public class error : MonoBehaviour
     public string change;
     public Animation anim;
     /// <summary>
-    /// y is set as soon as a panel starts opening and x only once its clip finishes. Escape acts
-    /// only when both match, so presses during a clip are ignored.
+    /// opened is set as soon as a panel starts opening and shown only once its clip finishes.
+    /// Escape acts only when both match, so presses during a clip are ignored.
     /// </summary>
-    private bool x, y;
+    private bool shown, opened;
 
     // Use this for initialization
     void Start()
     {
         anim = gameObject.GetComponent<Animation>();
-        x = false;
-        y = false;
+        shown = false;
+        opened = false;
         switch (change)
         {
             case "1":
@@ -52,17 +52,17 @@ public class error : MonoBehaviour
             switch (change)
             {
                 case "1":
-                    if (!x && !y)
+                    if (!shown && !opened)
                     {
-                        y = true;
+                        opened = true;
                         anim.Play("Wind_Settings");
                         StartCoroutine(press());
                     }
-                    else if (x && y)
+                    else if (shown && opened)
                     {
                         Time.timeScale = 1;
                         anim.Play("Wind_Settings_Off");
-                        y = false;
+                        opened = false;
                         StartCoroutine(press1());
                     }
                     break;
@@ -72,35 +72,35 @@ public class error : MonoBehaviour
                     SceneManager.LoadScene(Loaded);
                     break;
                 case "3":
-                    if (!x && !y)
+                    if (!shown && !opened)
                     {
-                        y = true;
+                        opened = true;
                         anim.Play("QuizExit");
                         StartCoroutine(pressnew1again());
                     }
-                    else if (x && y)
+                    else if (shown && opened)
                     {
                         Time.timeScale = 1;
                         anim.Play("QuizResume");
-                        y = false;
+                        opened = false;
                         StartCoroutine(pressnew2());
                     }
                     break;
 
                 case "4":
-                    if (!x && !y)
+                    if (!shown && !opened)
                     {
-                        y = true;
+                        opened = true;
                         anim.Play("Wind_Settings");
                         StartCoroutine(pressnew());
                     }
-                    else if (x && y)
+                    else if (shown && opened)
                     {
                         // Time must run again before the wait below, because WaitForSeconds counts
                         // scaled time and would never end at timeScale 0.
                         Time.timeScale = 1;
                         anim.Play("Wind_Settings_Off");
-                        y = false;
+                        opened = false;
                         StartCoroutine(pressnew1());
                     }
                     break;
@@ -114,8 +114,8 @@ public class error : MonoBehaviour
     public void resume()
     {
         // Clearing both flags lets the next Escape open the panel again.
-        x = false;
-        y = false;
+        shown = false;
+        opened = false;
         anim.Play("Wind_Settings_Off");
     }
 
@@ -128,21 +128,21 @@ public class error : MonoBehaviour
     {
         yield return new WaitForSeconds(anim.GetClip("Wind_Settings").length);
 
-        x = true;
+        shown = true;
     }
 
     IEnumerator press1()
     {
         yield return new WaitForSeconds(anim.GetClip("Wind_Settings_Off").length);
 
-        x = false;
+        shown = false;
     }
 
     public void resumeSoundQuiz()
     {
         Time.timeScale = 1;
-        x = false;
-        y = false;
+        shown = false;
+        opened = false;
         anim.Play("Wind_Settings_Off");
     }
 
@@ -151,21 +151,21 @@ public class error : MonoBehaviour
         yield return new WaitForSeconds(anim.GetClip("Wind_Settings").length);
         // Time is frozen only after the opening clip has fully played.
         Time.timeScale = 0;
-        x = true;
+        shown = true;
     }
 
     IEnumerator pressnew1()
     {
         yield return new WaitForSeconds(anim.GetClip("Wind_Settings_Off").length);
 
-        x = false;
+        shown = false;
     }
 
     public void resume1()
     {
         Time.timeScale = 1;
-        x = false;
-        y = false;
+        shown = false;
+        opened = false;
         anim.Play("QuizResume");
     }
 
@@ -188,13 +188,13 @@ public class error : MonoBehaviour
     {
         yield return new WaitForSeconds(anim.GetClip("QuizExit").length);
         Time.timeScale = 0;
-        x = true;
+        shown = true;
     }
 
     IEnumerator pressnew2()
     {
         yield return new WaitForSeconds(anim.GetClip("QuizResume").length);
 
-        x = false;
+        shown = false;
     }
 }

@@ -304,8 +304,8 @@ public class information_manager : MonoBehaviour {
     {
         currentAnimal = 0;
         modelIndex = 0;
-        // Each display method switches off all 26 models first, so only the one XYZ switches on
-        // stays visible.
+        // Each display method switches off all 26 models first, so only the one ShowModel switches
+        // on stays visible.
         while (modelIndex < 26)
         {
             Models[modelIndex].gameObject.SetActive(false);
@@ -328,7 +328,7 @@ public class information_manager : MonoBehaviour {
 
         // The text is set before the coroutine starts, so the model appears after its facts are
         // already in place.
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 1. Its text shows beside Models[1], so both must describe the same animal.
@@ -352,7 +352,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = "up to 1.6 Kg";
         Description_description.text =
             "                 These species are found throughout Central and South America, as well as in Mexico and on the island of Trinidad. A single bat can live over 20 years, but bat population growth is limited by the slow birth rate.";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 4. It shows beside Models[4], which must hold the matching model.
@@ -376,7 +376,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = "5,400 - 6,000 Kg";
         Description_description.text =
             "                 Elephants are herbivorous and can be found in different habitats including savannahs, forests, deserts, and marshes. They prefer to stay near water. ";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 25, the last one. It shows beside Models[25].
@@ -400,7 +400,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = "450 Kg";
         Description_description.text =
             "                 They usually live in treeless grasslands and savanna woodlands and are absent from deserts, rainforests, and wetlands";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 2. It shows beside Models[2].
@@ -424,7 +424,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = "400 - 600 Kg";
         Description_description.text =
             "                 Camels have adaptations that help them live in deserts. They have a thick coat of hair that protects them from the sun. They have wide, soft feet, so they can walk a long time in the hot sand";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 3. It pairs with Models[3].
@@ -448,7 +448,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = "16 kg - 67 kg ";
         Description_description.text =
             "                 Dogs typically live within households and are owned by people as pets";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 5. It pairs with Models[5].
@@ -472,7 +472,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 2 - 4 Kg";
         Description_description.text =
             "                 They usually found in South America , Africa & Middle East";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 6. It pairs with Models[6].
@@ -496,7 +496,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 830 - 1200 Kg";
         Description_description.text =
             "                 They are the tallest mammals and usually found in Savanna , Grassland & Woodland";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 7. It pairs with Models[7].
@@ -520,7 +520,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 380 - 1000 Kg";
         Description_description.text =
             "                 The natural habitat of the horse is grassland and open forest. Some People use them for Transportation ";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 8. It pairs with Models[8].
@@ -544,7 +544,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 40 - 75 Kg";
         Description_description.text =
             "                 Impalas are found at grassland and woodland edges, usually very close by water. ";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 9. It pairs with Models[9].
@@ -568,7 +568,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 6 kg";
         Description_description.text =
             "                 The jellyfish was alive before the dinosaurs walked the Earth. The jellyfish are highly adaptable and though they prefer deeper water, they can also live in shallow water ";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 10. It pairs with Models[10]. The displayed name is set separately from
@@ -593,7 +593,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 90 Kg";
         Description_description.text =
             "                 Kangaroos live in varied habitats, from forests and woodland areas to grassy plains and savannas. Kangaroos are grazing herbivores, which means their diet consists mainly of grasses. They can survive long periods without water. ";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 11. It pairs with Models[11].
@@ -617,7 +617,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 130 - 190 Kg";
         Description_description.text =
             "                 Lions live in Angola, Botswana, Mozambique, Tanzania, the Central African Republic, South Sudan and other parts of sub-Saharan Africa. The hunting techniques of lions are more successful in long grass and thick bush. The will try to stalk the prey to within 20 meters using the cover they have available.  ";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 12. It pairs with Models[12].
@@ -641,7 +641,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 19 - 37 Kg";
         Description_description.text =
             "                  Monkeys live in forests, grasslands, high plains, and mountain habitats. Many monkeys are arboreal (spending most of their lives in trees); others (like baboons and macaques) live mostly on the ground.  ";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 13. It pairs with Models[13].
@@ -665,7 +665,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 940 Kg";
         Description_description.text =
             "                  Narwhals live in the icy waters of the Arctic seas. Narwhals winter in deep-water beneath ice pack in groups of 5-10 animals; in summer they migrate to shallow, ice-free summer grounds where they congregate in larger groups. They rarely stray far from ice.";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 14. It pairs with Models[14].
@@ -689,7 +689,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 2.7 Kg";
         Description_description.text =
             "                 Owl found in Open plains and low-lying woodland.All owls are carnivorous birds of prey and live mainly on a diet of insects and small rodents such as mice, rats, and hares. Some owls are also specifically adapted to hunt fish.";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 15. It pairs with Models[15].
@@ -713,7 +713,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 110 - 250 Kg";
         Description_description.text =
             "                 Giant pandas are only found in the remote, mountainous regions of central China, in Sichuan, Shaanxi and Gansu provinces, according to the National Zoo. In this area, there are cool, wet bamboo forests that are perfect for the giant panda's needs";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 16. It pairs with Models[16].
@@ -737,7 +737,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 0.096 kg ";
         Description_description.text =
             "                 Quail found in Woodland and forest areas . Their Life span is about 3 - 5 years";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 17. It pairs with Models[17].
@@ -761,7 +761,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 800 - 3,500kg ";
         Description_description.text =
             "                 Rhinoceros mostly found in tropical bushland, grassland and savannas. Their life span is about 35-50 years";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 18. It pairs with Models[18].
@@ -785,7 +785,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 0.17 kg ";
         Description_description.text =
             "                 Spiders live in almost every habitat on earth. The only places where there are no spiders are the polar regions, the highest mountains and the oceans. A few spider species have invaded the ocean's edge, living in the rock and coral crevices of the intertidal zone.";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 19. It pairs with Models[19].
@@ -809,7 +809,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 8,160 Kg ";
         Description_description.text =
             "                 Tyrannosaurus was a huge meat-eating dinosaur that lived during the late Cretaceous period, about 85 million to 65 million years ago. Tyrannosaurus lived in a humid, semi-tropical environment, in open forests with nearby rivers and in coastal forested swamps.";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 20. It pairs with Models[20].
@@ -833,7 +833,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 45 - 160 Kg";
         Description_description.text =
             "                  Urials are generally found in arid country at relatively low altitudes, although they live more than 4,000 metres (13,000 feet) above sea level in Ladakh. Most urials live in open habitats, with few or no trees, but there are indications that this may be a recent adaptation to changing environmental conditions .";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 21. It pairs with Models[21].
@@ -857,7 +857,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 0.85 kg - 2.2 kg";
         Description_description.text =
             "                     They found in deserts, savannah and grassland near water, the Old World vultures are seen scavenging on carcasses of dead animals on African plains";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 22. It pairs with Models[22].
@@ -881,7 +881,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 90718 kg - 145150 kg ";
         Description_description.text =
             "                 Whales found in Polar and subtropical waters, whales range from the Bering Sea to Southern California and have been sighted in both open-ocean and coastal habitats. Eastern Tropical Pacific killer whales are usually sighted offshore and range from Southern California to the Mexican waters of the Pacific and Gulf of California";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 23. It pairs with Models[23].
@@ -905,7 +905,7 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 0.62369 kg to 0.453592 kg ";
         Description_description.text =
             "                The X-Ray Fish is a small species of schooling Fish that is naturally found in the Amazon River's coastal waters in South America. The X-Ray Fish is also known as the Golden Pristella Tetra and the Water Goldfinch";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
     /// <summary>
     /// Reached for index 24. It pairs with Models[24].
@@ -929,14 +929,14 @@ public class information_manager : MonoBehaviour {
         Weight_description.text = " 300 - 1,000 kg ";
         Description_description.text =
             "                Yak (Bos grunniens) is a long-haired domesticated bovid found throughout the Himalaya region of southern Central Asia, the Tibetan Plateau and as far north as Mongolia and Russia. It is descended from the wild yak, Bos mutus";
-        StartCoroutine(XYZ());
+        StartCoroutine(ShowModel());
     }
 
     /// <summary>
     /// Switches on the model for currentAnimal as it reads when the coroutine resumes, not when it
     /// was started. The index must be a valid position in Models at that moment.
     /// </summary>
-    public IEnumerator XYZ()
+    public IEnumerator ShowModel()
     {
         // A zero wait still suspends the coroutine, so the activation happens on a later frame
         // rather than inside the display method's call.

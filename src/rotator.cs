@@ -9,7 +9,7 @@ public class rotator : MonoBehaviour {
     public float timepassed;
     AudioSource audios;
     public string abc;
-    Animation xyz;
+    Animation anim;
     public bool default_animation;
     bool animTch;
     public AudioClip soundeffect;
@@ -21,7 +21,7 @@ public class rotator : MonoBehaviour {
 
         // Both components must sit on this object, because Update and animate call into them
         // directly.
-        xyz = gameObject.GetComponent<Animation>();
+        anim = gameObject.GetComponent<Animation>();
         animTch = false;
         default_animation = false;
         audios = GetComponent<AudioSource>();
@@ -35,7 +35,7 @@ public class rotator : MonoBehaviour {
         // clip, for example about 30 frames at 60 fps. Longer holds count as drags.
         if (Input.touchCount == 0)
         {
-            if (animTch && timepassed <= 0.5f && !xyz.IsPlaying(abc))
+            if (animTch && timepassed <= 0.5f && !anim.IsPlaying(abc))
             {
                 default_animation = false;
                 // Cancels an earlier tap's wait, so its return to idle can't cut this tap short.
@@ -102,7 +102,7 @@ public class rotator : MonoBehaviour {
         yield return new WaitForSeconds(0.0f);
 
 
-        xyz.Play(abc);
+        anim.Play(abc);
         audios.Stop();
         audios.PlayOneShot(soundeffect);
         // The AudioSource's own clip and the default animation resume after a fixed 2 s, whatever
@@ -111,7 +111,7 @@ public class rotator : MonoBehaviour {
         audios.Stop();
         audios.Play();
         animTch = false;
-        xyz.Play();
+        anim.Play();
         default_animation = true;
         timepassed = 0;
     }

@@ -7,27 +7,27 @@ using UnityEngine.SceneManagement;
 public class Loading_Ui_Manager : MonoBehaviour {
 
 	public Image rotator;
-	int database;
+	int loader;
 	public string scene;
-	bool abc;
+	bool pending;
 	// Use this for initialization
 	void Start () {
-		abc = true;
+		pending = true;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		this.rotator.transform.Rotate(Vector3.forward * Application.GetStreamProgressForLevel (scene));
-		if (Application.GetStreamProgressForLevel (scene) == 1f && abc == true) {
+		if (Application.GetStreamProgressForLevel (scene) == 1f && pending == true) {
 			StartCoroutine (waiter ());
-			abc = false;
+			pending = false;
 		}
 	}
 
 	IEnumerator waiter(){
 		yield return new WaitForSeconds (2f);
-		database = PlayerPrefs.GetInt ("loader");
-		if (database == 1) {
+		loader = PlayerPrefs.GetInt ("loader");
+		if (loader == 1) {
 			SceneManager.LoadScene (4);
 			PlayerPrefs.SetInt ("loader", 0);
 			PlayerPrefs.Save ();

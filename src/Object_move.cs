@@ -15,7 +15,7 @@ public class Object_move : MonoBehaviour
     /// Set from outside when tracking starts or stops; Update reacts to each change once.
     /// </summary>
     public bool Model;
-    private bool c;
+    private bool hidden;
     private bool x;
     private bool sound;
 
@@ -70,9 +70,9 @@ public class Object_move : MonoBehaviour
         Anim1_Btn.SetActive(false);
         Anim2_Btn.SetActive(false);
         Anim3_Btn.SetActive(false);
-        // c is true while no model is shown, so Update's two branches work as one-shot enter and
-        // exit edges.
-        c = true;
+        // hidden is true while no model is shown, so Update's two branches work as one-shot enter
+        // and exit edges.
+        hidden = true;
 
     }
     void Update()
@@ -82,9 +82,9 @@ public class Object_move : MonoBehaviour
 
             // Runs once per tracking start: reveals controls, activates the first model and
             // records its default transform.
-            if (Model && c)
+            if (Model && hidden)
             {
-                c = false;
+                hidden = false;
 
                 Sond_Btn.SetActive(true);
                 Anim_Btn.SetActive(true);
@@ -142,9 +142,9 @@ public class Object_move : MonoBehaviour
                 tot = Parent.transform.childCount;
 
             }
-            else if (!Model && !c)
+            else if (!Model && !hidden)
             {
-                c = true;
+                hidden = true;
                 Block.GetComponent<AudioSource>().Stop();
                 Block.gameObject.transform.localPosition = Vector3.zero;
                 Block.gameObject.transform.localRotation = default_rotation;

@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 
 public class Large_Image : MonoBehaviour {
 
-	string images;
+	string image;
 	public GameObject th;
 	int indx;
 	int indx1;
@@ -25,7 +25,7 @@ public class Large_Image : MonoBehaviour {
 
 	public void OnPress(string st){
 		th.gameObject.SetActive (true);
-		images = st;
+		image = st;
 		th.gameObject.GetComponent<RawImage>().color = new Color(255F,255F,255F,255F);
 		Texture2D tex = new Texture2D (2,2);
 		byte [] bytes = Convert.FromBase64String (PlayerPrefs.GetString (st));
@@ -49,8 +49,8 @@ public class Large_Image : MonoBehaviour {
 	}
 
 	public void Delete(){
-		PlayerPrefs.SetString (images, null);
-		GameObject go = GameObject.Find (images);
+		PlayerPrefs.SetString (image, null);
+		GameObject go = GameObject.Find (image);
 		go.GetComponent<ImageGets> ().x = false;
 		OnClose ();
 		StartCoroutine (Deletion());

@@ -9,9 +9,9 @@ public class ScreenShot : MonoBehaviour
     public AudioClip sound;
     AudioSource audio_s;
     /// <summary>
-    /// Not used by any shown code.
+    /// Not used.
     /// </summary>
-    private const string mSIMC = "android.provider.MedaStore$Images$Media";
+    private const string mSIMC = "android.provider.MediaStore$Images$Media";
 
     // Use this for initialization
     void Start()
